@@ -70,9 +70,8 @@ public class cursorAnim : MonoBehaviour {
 
         if (rb.angularVelocity.magnitude > maxRate)
         {
-			// When over the cap, the spin is replaced by maxRate about the X axis, whatever its
-			// former direction.
-			rb.angularVelocity = new Vector3(maxRate, 0, 0f);
+			// When over the cap, the spin is cut to maxRate in the direction it has.
+			rb.angularVelocity = rb.angularVelocity.normalized * maxRate;
         }
 		
     }

@@ -14,8 +14,8 @@ public class switch57 : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Run as a coroutine; a broadcast does not start it, so it must be started with
-	/// StartCoroutine.
+	/// Run as a coroutine: a broadcast of "Reveal" starts it, as the engine starts an IEnumerator
+	/// message handler.
 	/// </summary>
 	IEnumerator	Reveal ()
 	{

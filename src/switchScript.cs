@@ -14,16 +14,15 @@ public class switchScript : MonoBehaviour {
 
     void OnTriggerEnter(Collider other) {
 
-		// && binds tighter than ||, so multiTrigger is checked only for "neutral"; goal and danger
-		// spheres run both blocks.
-		if (other.tag == "goal" || other.tag == "danger" || other.tag == "neutral" && multiTrigger == false) { 
+		// A goal, danger or neutral sphere runs one block: multiTrigger picks which.
+		if ((other.tag == "goal" || other.tag == "danger" || other.tag == "neutral") && multiTrigger == false) { 
 			GetComponent<SphereCollider>().enabled = false;
 			GetComponent<SpriteRenderer>().enabled = false;
             Instantiate(open, transform.position, Quaternion.identity);
             // Reaches only this object and its children.
             BroadcastMessage(triggerMessage);
 		}
-		if (other.tag == "goal" || other.tag == "danger" || other.tag == "neutral" && multiTrigger == true) {
+		if ((other.tag == "goal" || other.tag == "danger" || other.tag == "neutral") && multiTrigger == true) {
 			GetComponent<SphereCollider>().enabled = false;
 			GetComponent<SpriteRenderer>().enabled = false;
 		
