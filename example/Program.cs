@@ -57,6 +57,7 @@ Host.scenes.Add(("fin", () => Make<sceneName>("label").gameObject.AddComponent<T
 Host.Start();
 int shown = -1;
 bool told = false;
+float? start = null;
 float goalX = 0f;
 while (!Host.quit)
 {
@@ -64,6 +65,7 @@ while (!Host.quit)
 	{
 		shown = Application.loadedLevel;
 		told = false;
+		start = GameObject.Find("goalSphere")?.transform.position.x;
 		Console.WriteLine($"{Time.time:0.00} s: scene {shown} \"{Application.loadedLevelName}\" loaded");
 	}
 	var manager = levelManager.Instance;
@@ -91,7 +93,7 @@ while (!Host.quit)
 			else if (!told)
 			{
 				var zone = GameObject.Find("scoreZone").transform.position.x;
-				Console.WriteLine($"{Time.time:0.00} s: the goal was pushed from x 0.00 to {goalX:0.00} and absorbed by the zone at x {zone:0.00}; the overlay fades to white (alpha {manager.texturecomp.color.a:0.00})");
+				Console.WriteLine($"{Time.time:0.00} s: the goal was pushed from x {start:0.00} to {goalX:0.00} and absorbed by the zone at x {zone:0.00}; the overlay fades to white (alpha {manager.texturecomp.color.a:0.00})");
 				told = true;
 			}
 			break;

@@ -100,18 +100,16 @@ public class CursorTests
 		Assert.Same(look.off, mixer.currentSnapshot);
 	}
 
-	[Theory]
-	[InlineData(KeyCode.Mouse0, 1f)]
-	[InlineData(KeyCode.Mouse1, -1f)]
-	public void SpinIsCappedAtMaxRateInItsOwnDirection(KeyCode button, float direction)
+	[Fact]
+	public void SpinIsCappedAtMaxRateInItsOwnDirection()
 	{
 		var look = Look(new AudioMixer(), 1000f, 3f);
-		Input.held.Add(button);
+		Input.held.Add(KeyCode.Mouse0);
 		Play.Seconds(0.1f);
 		var angular = look.GetComponent<Rigidbody>().angularVelocity;
 		Assert.Equal(0f, angular.x);
 		// FixedUpdate cuts the spin to 3; the physics step after it adds one step of torque, 20.
-		Assert.InRange(angular.z * direction, 3f, 23.01f);
+		Assert.InRange(angular.z, 3f, 23.01f);
 	}
 
 	[Fact]

@@ -208,10 +208,7 @@ public class LevelTests
 		Play.Start(() =>
 		{
 			intro = Play.Make<firstLevel>("intro");
-			(intro.logo, intro.ty, intro.i, intro.mouseIcon) = (Seen("logo"), Seen("ty"), Seen("i"), Seen("mouseIcon"));
-			intro.leftClick = Play.Hidden("leftClick");
-			intro.rightClick = Play.Hidden("rightClick");
-			intro.scoreZone = Play.Hidden("scoreZone");
+			(intro.logo, intro.ty, intro.i, intro.mouseIcon, intro.leftClick, intro.rightClick, intro.scoreZone) = Prompts();
 		});
 		var steps = new[] { (KeyCode.Mouse0, 1), (KeyCode.Mouse1, 2), (KeyCode.Mouse1, 2), (KeyCode.Mouse0, 3), (KeyCode.Mouse0, 4), (KeyCode.Mouse0, 4), (KeyCode.Mouse1, 5) };
 		foreach (var (button, stage) in steps)
@@ -226,6 +223,11 @@ public class LevelTests
 		Assert.True(Play.Shown(intro.scoreZone));
 	}
 
+	/// <summary>The intro's logo, ty, i and mouse icon, shown, then its left and right click prompts and
+	/// score zone, hidden.</summary>
+	static (GameObject, GameObject, GameObject, GameObject, GameObject, GameObject, GameObject) Prompts() =>
+		(Seen("logo"), Seen("ty"), Seen("i"), Seen("mouseIcon"), Play.Hidden("leftClick"), Play.Hidden("rightClick"), Play.Hidden("scoreZone"));
+
 	static GameObject Seen(string name) => Play.Make<SpriteRenderer>(name).gameObject;
 
 	[Fact]
@@ -235,10 +237,7 @@ public class LevelTests
 		Play.Start(() =>
 		{
 			intro = Play.Make<firstLevelNew>("intro");
-			(intro.logo, intro.ty, intro.i, intro.mouseIcon) = (Seen("logo"), Seen("ty"), Seen("i"), Seen("mouseIcon"));
-			intro.leftClick = Play.Hidden("leftClick");
-			intro.rightClick = Play.Hidden("rightClick");
-			intro.scoreZone = Play.Hidden("scoreZone");
+			(intro.logo, intro.ty, intro.i, intro.mouseIcon, intro.leftClick, intro.rightClick, intro.scoreZone) = Prompts();
 		});
 		Play.Seconds(1f);
 		Play.Press(KeyCode.Mouse1);

@@ -176,19 +176,20 @@ public class SwitchTests
 	public void Switch64SwitchesAZoneBetweenMassNoClickAndDanger()
 	{
 		var sprites = (mass: new Sprite(), noClick: new Sprite(), danger: new Sprite());
+		switch64 Modes(string name)
+		{
+			var modes = Play.Hidden<switch64>(name);
+			(modes.massSprite, modes.noClickSprite, modes.dangerSprite) = sprites;
+			modes.gameObject.AddComponent<noClickZone>();
+			modes.gameObject.AddComponent<dangerZone>();
+			return modes;
+		}
 		switch64 zone = null, neutral = null;
 		Play.Start(() =>
 		{
 			Play.Manager();
 			Play.Player();
-			foreach (var name in new[] { "zone", "neutralZone2" })
-			{
-				var modes = Play.Hidden<switch64>(name);
-				(modes.massSprite, modes.noClickSprite, modes.dangerSprite) = sprites;
-				modes.gameObject.AddComponent<noClickZone>();
-				modes.gameObject.AddComponent<dangerZone>();
-				(zone, neutral) = name == "zone" ? (modes, neutral) : (zone, modes);
-			}
+			(zone, neutral) = (Modes("zone"), Modes("neutralZone2"));
 		});
 		Host.Frame();
 		var expected = new[] { ("A", true, false, false, sprites.mass), ("B", false, true, false, sprites.noClick), ("C", false, false, true, sprites.danger) };
