@@ -76,8 +76,10 @@ namespace UnityEngine
 				Load(next);
 		}
 
-		static List<MonoBehaviour> Behaviours() =>
-			objects.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(mb => mb.enabled).ToList();
+		static List<MonoBehaviour> Behaviours() => Active<MonoBehaviour>().Where(mb => mb.enabled).ToList();
+
+		/// <summary>The components of type T on the active objects of the scene.</summary>
+		internal static List<T> Active<T>() => objects.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<T>()).ToList();
 
 		/// <summary>Objects not kept by DontDestroyOnLoad go, the scene is built, then its objects wake.</summary>
 		static void Load(int index)

@@ -58,15 +58,14 @@ namespace UnityEngine
 		public static Collider[] OverlapSphere(Vector3 position, float radius) =>
 			Colliders().Where(c => (c.transform.position - position).magnitude < radius + c.reach).ToArray();
 
-		internal static List<SphereCollider> Colliders() =>
-			Host.objects.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<SphereCollider>()).Where(c => c.enabled).ToList();
+		internal static List<SphereCollider> Colliders() => Host.Active<SphereCollider>().Where(c => c.enabled).ToList();
 
 		/// <summary>Moves the bodies one fixed step, then sends enter, stay and exit messages for the pairs
 		/// that overlap, where at least one side has a Rigidbody.</summary>
 		internal static void Step()
 		{
 			float dt = Time.fixedDeltaTime;
-			foreach (var body in Host.objects.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<Rigidbody>()))
+			foreach (var body in Host.Active<Rigidbody>())
 			{
 				body.velocity += body.force * (dt / body.mass);
 				body.angularVelocity += body.torque * (dt / body.mass);
