@@ -50,22 +50,22 @@ public class cursorAnim : MonoBehaviour {
 			// push from baseRate.
 			rb.angularVelocity *= 0.985f;
 			rb.AddTorque(transform.forward * baseRate);
-            // Color components above 1 act as full white, so this eases toward white at 60% alpha.
-            spriteRenderer.color = Color.Lerp(spriteRenderer.color, new Color(255f, 255f, 255f, 0.6f), colorRate * Time.deltaTime);
+            // Eases toward white at 60% alpha.
+            spriteRenderer.color = Color.Lerp(spriteRenderer.color, new Color(1f, 1f, 1f, 0.6f), colorRate * Time.deltaTime);
         }
 		
 		else if (playerScript.awoken && playerScript.clickOn && !lastPulled)
         {
 			rb.angularVelocity *= 0.985f;
 			rb.AddTorque(-transform.forward * baseRate);
-            spriteRenderer.color = Color.Lerp(spriteRenderer.color, new Color(255f, 255f, 255f, 0.6f), colorRate * Time.deltaTime);
+            spriteRenderer.color = Color.Lerp(spriteRenderer.color, new Color(1f, 1f, 1f, 0.6f), colorRate * Time.deltaTime);
         }
         else
         {
             // Before the player wakes or while clicks are blocked, the cursor stops spinning at
             // once.
             rb.angularVelocity = new Vector3(0f, 0f, 0f);
-            spriteRenderer.color = Color.Lerp(spriteRenderer.color, new Color(255f, 255f, 255f, 0.4f), colorRate * Time.deltaTime);
+            spriteRenderer.color = Color.Lerp(spriteRenderer.color, new Color(1f, 1f, 1f, 0.4f), colorRate * Time.deltaTime);
         }
 
         if (rb.angularVelocity.magnitude > maxRate)

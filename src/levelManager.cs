@@ -48,7 +48,7 @@ public class levelManager : MonoBehaviour {
         {
 			// R stops every running fade on the manager, then starts a reset.
 			StopAllCoroutines();
-			StartCoroutine(Reset());
+			StartCoroutine("Reset");
         }
 		if (devMode) {
 			if (Input.GetKeyDown (KeyCode.RightArrow)){
@@ -118,8 +118,8 @@ public class levelManager : MonoBehaviour {
 	
 	public IEnumerator LevelFadeIn()
     {
-		// Music is chosen before the load completes, so loadedLevel may still give the old index
-		// here.
+		// Waits one frame for the load to complete, so loadedLevel gives the new scene's index.
+		yield return null;
 		playMusic();
         while (texturecomp.color.a >= 0.02f)
         {
@@ -146,7 +146,7 @@ public class levelManager : MonoBehaviour {
 	            yield return new WaitForSeconds(0.01f);
 	        }
 	        // The fade-in is started before the load so it runs on the next scene.
-	        StartCoroutine(BlackFadeIn());
+	        StartCoroutine("BlackFadeIn");
 			if (Application.loadedLevelName == "fin")
 			{
 				Application.LoadLevel(0);
@@ -165,8 +165,8 @@ public class levelManager : MonoBehaviour {
 			texturecomp.color = new Color(0f,0f,0f,0f);
 			texturecomp.enabled = false;
 			cRRunning = false;
-			StopCoroutine(BlackFadeIn());
-			StopCoroutine(Reset());
+			StopCoroutine("BlackFadeIn");
+			StopCoroutine("Reset");
 		}
 	}
 	

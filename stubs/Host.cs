@@ -19,6 +19,7 @@ namespace UnityEngine
 		{
 			public MonoBehaviour owner;
 			public IEnumerator routine;
+			public string name;
 			public float wake;
 			public int frame;
 		}

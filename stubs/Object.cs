@@ -2,6 +2,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -104,15 +105,21 @@ namespace UnityEngine
 	{
 		internal bool awoken, started;
 
+		public void StartCoroutine(IEnumerator routine) => StartCoroutine(routine, null);
+
+		/// <summary>Starts the named method; only a coroutine started by name can be stopped by name.</summary>
+		public void StartCoroutine(string methodName) =>
+			StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null), methodName);
+
 		/// <summary>Runs the routine to its first yield now; the frame loop resumes it.</summary>
-		public void StartCoroutine(IEnumerator routine)
+		void StartCoroutine(IEnumerator routine, string methodName)
 		{
-			var running = new Host.Routine { owner = this, routine = routine };
+			var running = new Host.Routine { owner = this, routine = routine, name = methodName };
 			Host.routines.Add(running);
 			Host.Step(running);
 		}
 
-		public void StopCoroutine(IEnumerator routine) => Host.routines.RemoveAll(r => r.owner == this && r.routine == routine);
+		public void StopCoroutine(string methodName) => Host.routines.RemoveAll(r => r.owner == this && r.name == methodName);
 		public void StopAllCoroutines() => Host.routines.RemoveAll(r => r.owner == this);
 		public void Invoke(string methodName, float time) => Host.invokes.Add((this, methodName, Time.time + time));
 	}

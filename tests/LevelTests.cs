@@ -42,8 +42,11 @@ public class LevelTests
 		Assert.Same(manager.music[0], manager.mus.clip);
 		Play.Press(KeyCode.Alpha2);
 		Play.Press(KeyCode.LeftArrow);
+		Host.Frame();
+		Play.Press(KeyCode.LeftArrow);
 		manager.StartCoroutine(manager.LevelFadeOut());
-		Play.Until(() => Application.loadedLevel == 8);
+		Play.Until(() => Application.loadedLevel == 7);
+		Host.Frame();
 		Assert.Same(manager.music[1], manager.mus.clip);
 		Assert.Same(manager.musicOff, manager.musicOff.audioMixer.currentSnapshot);
 		Play.Seconds(0.6f);
