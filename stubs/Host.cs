@@ -145,13 +145,17 @@ namespace UnityEngine
 		/// <summary>A method that returns an IEnumerator is started as a coroutine on its behaviour.</summary>
 		static void Call(MonoBehaviour mb, string message, object arg)
 		{
-			var method = mb.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			var method = Method(mb, message);
 			if (method == null || mb.destroyed)
 				return;
 			var args = method.GetParameters().Length == 0 ? null : new[] { arg };
 			if (method.Invoke(mb, BindingFlags.DoNotWrapExceptions, null, args, null) is IEnumerator routine)
 				mb.StartCoroutine(routine);
 		}
+
+		/// <summary>The behaviour's instance method of that name, private ones included, as messages find it.</summary>
+		internal static MethodInfo Method(MonoBehaviour mb, string name) =>
+			mb.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 
 		/// <summary>OnMouseEnter and OnMouseExit for the colliders under the mouse, leaving out layer 2.</summary>
 		static void Mouse()

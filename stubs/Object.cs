@@ -2,7 +2,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -109,7 +108,7 @@ namespace UnityEngine
 
 		/// <summary>Starts the named method; only a coroutine started by name can be stopped by name.</summary>
 		public void StartCoroutine(string methodName) =>
-			StartCoroutine((IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null), methodName);
+			StartCoroutine((IEnumerator)Host.Method(this, methodName).Invoke(this, null), methodName);
 
 		/// <summary>Runs the routine to its first yield now; the frame loop resumes it.</summary>
 		void StartCoroutine(IEnumerator routine, string methodName)
