@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class oneShot : MonoBehaviour {
 	
-	AudioSource a;
+	AudioSource audioSource;
 
 	void Awake()
 	{
@@ -12,8 +12,8 @@ public class oneShot : MonoBehaviour {
 	 
 	void Start()
 	{
-		a = GetComponent<AudioSource>();
+		audioSource = GetComponent<AudioSource>();
 		// Lasts as long as its clip; needs an AudioSource with a clip set.
-		Destroy(gameObject, a.clip.length);
+		Destroy(gameObject, audioSource.clip.length);
 	}
 }

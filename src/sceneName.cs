@@ -3,12 +3,12 @@ using UnityEngine.UI;
 
 public class sceneName : MonoBehaviour {
 		
-	Text someText;  
+	Text nameText;  
 
 	void Start()
 	{
-		someText = GetComponent<Text>();
+		nameText = GetComponent<Text>();
 		// Shows the scene name; needs a Text component on the same object.
-		someText.text = Application.loadedLevelName;
+		nameText.text = Application.loadedLevelName;
 	}
 }
