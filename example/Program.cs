@@ -92,8 +92,8 @@ while (!Host.quit)
 			}
 			else if (!told)
 			{
-				var zone = GameObject.Find("scoreZone").transform.position.x;
-				Console.WriteLine($"{Time.time:0.00} s: the goal was pushed from x {start:0.00} to {goalX:0.00} and absorbed by the zone at x {zone:0.00}; the overlay fades to white (alpha {manager.texturecomp.color.a:0.00})");
+				var zoneX = GameObject.Find("scoreZone").transform.position.x;
+				Console.WriteLine($"{Time.time:0.00} s: the goal was pushed from x {start:0.00} to {goalX:0.00} and absorbed by the zone at x {zoneX:0.00}; the overlay fades to white (alpha {manager.texturecomp.color.a:0.00})");
 				told = true;
 			}
 			break;
